@@ -24,7 +24,7 @@ namespace PluginFramework
 			asmLocations = new Hashtable();
 
 			// Get all files from current directory
-			string[] files = Directory.GetFiles(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase).Replace(@"file:\", ""));
+			string[] files = Directory.GetFiles(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath));
 			// Iterate through all of them
 			foreach (string file in files)
 				if (Path.GetExtension(file).ToLower() == ".dll")

@@ -11,6 +11,15 @@ namespace PluginFramework
 	public abstract class BasePage : Page
 	{
 		/// <summary>
+		/// Pushes attributes to all controls, including those set during Load and events.
+		/// </summary>
+		protected override void OnPreRender(System.EventArgs e)
+		{
+			base.OnPreRender(e);
+			this.ProcessControls(this.Controls);
+		}
+
+		/// <summary>
 		/// This method pushes attributes.
 		/// Recursive.
 		/// </summary>
