@@ -27,6 +27,8 @@ namespace Tests
 
 		private static string Process(string language, string translate)
 		{
+			// Plug-ins load before the first request, as in a site; the fake request can't map config paths.
+			Assert.Contains("translate", AttributeParser.Attributes);
 			HttpContext.Current = new HttpContext(new Request(language));
 			Label label = new Label();
 			label.Text = "Label";
