@@ -45,6 +45,7 @@ namespace Tests
 			Assert.Equal("Label", Process("fr-FR", "false"));
 			Assert.Equal("Label", Process("fr-FR", null));
 			Assert.Equal("This string could be translted to - <font color='blue'>&lt;b&gt;</font>", Process("<b>", "true"));
+			Assert.Equal("This string could be translted to - <font color='blue'></font>", Process(null, "true"));
 		}
 	}
 }

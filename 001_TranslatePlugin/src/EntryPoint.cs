@@ -54,10 +54,11 @@ namespace TranslatePlugin
 		
 		public string GetTranslation(System.Web.UI.Control c)
 		{
-			// Throws if the request sends no Accept-Language header, since UserLanguages is then
-			// null or empty. The first entry is the browser's top-ranked language, and it is
-			// HTML-encoded because it is inserted into markup.
-			return String.Format("This string could be translted to - <font color='blue'>{0}</font>", System.Web.HttpUtility.HtmlEncode(System.Web.HttpContext.Current.Request.UserLanguages[0]));
+			// The first entry is the browser's top-ranked language, and it is HTML-encoded because
+			// it is inserted into markup. Without an Accept-Language header, UserLanguages is null
+			// or empty and no language is named.
+			string[] languages = System.Web.HttpContext.Current.Request.UserLanguages;
+			return String.Format("This string could be translted to - <font color='blue'>{0}</font>", System.Web.HttpUtility.HtmlEncode(languages != null && languages.Length > 0 ? languages[0] : ""));
 		}
 		
 	}
