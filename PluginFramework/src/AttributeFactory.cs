@@ -12,7 +12,7 @@ namespace PluginFramework
 	public sealed class AttributeFactory
 	{
 		// Here we store our dynamically loaded attributes.
-		private static Hashtable asmLocations;
+		private static Hashtable plugins;
 
 		/// <summary>
 		/// Fill the hashtable with the attributes/identifiers.
@@ -21,7 +21,7 @@ namespace PluginFramework
 		{
 			// The table maps each lowercased identifier to a single shared plugin instance,
 			// created once when the class is first used.
-			asmLocations = new Hashtable();
+			plugins = new Hashtable();
 
 			// Get all files from current directory
 			string[] files = Directory.GetFiles(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath));
@@ -32,10 +32,10 @@ namespace PluginFramework
 					// Load the assembly
 					Assembly asm = Assembly.LoadFile(file);
 					// Assume nothing
-					Type iface = null;
+					Type pluginType = null;
 					// Counts implementing types; only an assembly with exactly one of them is
 					// registered.
-					int ilocs = 0;
+					int pluginTypeCount = 0;
 					// Iterate through all types
 					foreach (Type tt in asm.GetTypes())
 					{
@@ -44,29 +44,29 @@ namespace PluginFramework
 						Type i = tt.GetInterface("IAttribute");
 						if (i != null)
 						{
-							// If several types match, the last one found is kept, but ilocs then
+							// If several types match, the last one found is kept, but the count then
 							// makes the assembly be skipped.
-							iface = tt;
-							ilocs++;
+							pluginType = tt;
+							pluginTypeCount++;
 						}
 					}
 					// Check if we have found an implementing type
-					if (iface == null)
+					if (pluginType == null)
 						Debug.Write("Interface not found in plugin - " + asm.FullName);
-					else if (ilocs > 1)
+					else if (pluginTypeCount > 1)
 						Debug.Write("More that one interface found - " + asm.FullName);
 					else 
 					{
 						// Create instance
-						IAttribute attr = (IAttribute)Activator.CreateInstance(iface);
+						IAttribute attr = (IAttribute)Activator.CreateInstance(pluginType);
 						// Get method info
-						MethodInfo mi = iface.GetMethod("GetIdentifier");
+						MethodInfo mi = pluginType.GetMethod("GetIdentifier");
 						// Get parameters
 						ParameterInfo[] pi = mi.GetParameters();
 						// Invoke the identifier function
 						string ident = mi.Invoke( attr, pi ).ToString().ToLower();
 						// Add it to the hastable
-						asmLocations.Add(ident, attr);
+						plugins.Add(ident, attr);
 					}
 				}
 		}
@@ -78,10 +78,10 @@ namespace PluginFramework
 		public static string[] GetAllAttributes()
 		{
 			// Keys come back in hashtable order, not load order, and they are already lowercased.
-			string[] attrs = new string[asmLocations.Count];
+			string[] attrs = new string[plugins.Count];
 			int i = 0;
 			// Iterate
-			foreach (string s in asmLocations.Keys)
+			foreach (string s in plugins.Keys)
 			{
 				attrs[i] = s;
 				i++;
@@ -102,9 +102,9 @@ namespace PluginFramework
 			// a null type throws.
 			IAttribute instance = null;
 			// Check if this is copasetic
-			if (asmLocations.Contains(type.ToLower()))
+			if (plugins.Contains(type.ToLower()))
 				// Search
-				instance = (IAttribute)asmLocations[type.ToLower()];
+				instance = (IAttribute)plugins[type.ToLower()];
 			// Return
 			return instance;
 		}
